@@ -126,9 +126,7 @@ public class FeedGUIOld : MonoBehaviour
 				GUILayout.Label(youFace, GUILayout.Width(128), GUILayout.Height(128));
 				GUILayout.Label("Player RaltaVel", GUILayout.Width(128));
 				GUILayout.Space(10);
-				// Hour is in 24-hour form and Minute has no zero padding, so 14:05 shows as "14:5
-				// PM".
-				GUILayout.Label(DateTime.Now.Hour+":"+DateTime.Now.Minute+" "+DateTime.Now.ToString("tt"), "ItalicLabel");
+				GUILayout.Label(DateTime.Now.ToString("h:mm tt"), "ItalicLabel");
 				GUILayout.Label(DateTime.Now.ToString("MMMM")+" "+DateTime.Now.Day+", "+DateTime.Now.Year, "ItalicLabel");
 			}
 			GUILayout.EndVertical();
