@@ -23,8 +23,9 @@ public class FadeInOut : MonoBehaviour
 		GUI.skin = feedSkin;
 		
 		// Starts at full opacity with fadeDir -1, so the screen fades in; at 0.3 per second a full
-		// fade takes about 3.3 seconds.
-		alpha += fadeDir * fadeSpeed * Time.deltaTime;
+		// fade takes about 3.3 seconds. OnGUI runs once per event, so alpha steps on Repaint alone.
+		if (Event.current.type == EventType.Repaint)
+			alpha += fadeDir * fadeSpeed * Time.deltaTime;
 		// Clamping keeps alpha in 0..1 so switching direction reverses at once instead of first
 		// unwinding overshoot.
 		alpha = Mathf.Clamp01(alpha);

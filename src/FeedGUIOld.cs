@@ -61,10 +61,9 @@ public class FeedGUIOld : MonoBehaviour
 	private int tempPerson;
 	
 	/// <summary>
-	/// thread0 and thread1 are read here in the constructor, before the inspector fills the
-	/// serialized fields, so the array holds whatever they are at construction time.
+	/// thread0 and thread1 are read in Awake, after the inspector has filled the serialized fields.
 	/// </summary>
-	public FeedGUIOld()
+	public virtual void Awake()
 	{
 		threads = new UnityScript.Lang.Array(thread0, thread1);
 	}
@@ -228,13 +227,13 @@ public class FeedGUIOld : MonoBehaviour
 				comment = "Hide comments";
 			else
 			{
-				// A width of 0 leaves the "Hide comments" button free to size itself, while the
+				// The "Hide comments" button gets no width option and sizes itself, while the
 				// "Show" caption gets a fixed 108.
 				commentWidth = 108;
 				comment = "Show "+threadProgress[id]+" comments";
 			}
 				
-			if (GUILayout.Button(""+comment, "Comments", GUILayout.Width(commentWidth)))
+			if (GUILayout.Button(""+comment, "Comments", commentWidth > 0 ? new[]{GUILayout.Width(commentWidth)} : new GUILayoutOption[0]))
 				commentsOpen[id]=!commentsOpen[id];
 				
 			GUILayout.EndHorizontal();

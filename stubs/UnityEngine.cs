@@ -66,8 +66,10 @@ namespace UnityEngine
 	public class Texture2D : Texture { }
 	public class GUISkin : Object { }
 	public class MultilineAttribute : Attribute { }
-	public class GUILayoutOption { }
+	public class GUILayoutOption { internal float? width; }
 	public enum KeyCode { Space }
+	public enum EventType { MouseDown, MouseDrag, Repaint }
+	public class Event { public static Event current = new Event(); public EventType type; }
 	public struct Vector2 { }
 	public struct Vector3 { public float x, y, z; }
 	public struct Color { public float r, g, b, a; }
@@ -150,9 +152,14 @@ namespace UnityEngine
 		public static void DrawTexture(Rect position, Texture image) { Draw("texture [" + image.name + "]", null); }
 		public static bool Button(Rect position, string text) { return Button(position, text, null); }
 
+		/// <summary>
+		/// A button of no width is neither drawn nor clicked.
+		/// </summary>
 		public static bool Button(Rect position, string text, string style)
 		{
 			buttons++;
+			if (position.width == 0)
+				return false;
 			Draw("button " + buttons + ": " + text, style);
 			return !drawing && buttons == click;
 		}
@@ -179,21 +186,34 @@ namespace UnityEngine
 		public static void Label(Texture image, params GUILayoutOption[] options) { GUI.Label(new Rect(), image); }
 		public static void Label(string text, params GUILayoutOption[] options) { GUI.Label(new Rect(), text, null); }
 		public static void Label(string text, string style, params GUILayoutOption[] options) { GUI.Label(new Rect(), text, style); }
-		public static bool Button(string text, params GUILayoutOption[] options) { return GUI.Button(new Rect(), text, null); }
-		public static bool Button(string text, string style, params GUILayoutOption[] options) { return GUI.Button(new Rect(), text, style); }
+		public static bool Button(string text, params GUILayoutOption[] options) { return Button(text, null, options); }
+
+		/// <summary>
+		/// A Width option fixes the button's width; layout is not worked out here, so without one
+		/// the button is 100 wide.
+		/// </summary>
+		public static bool Button(string text, string style, params GUILayoutOption[] options)
+		{
+			float? width = options.LastOrDefault(option => option.width != null)?.width;
+			return GUI.Button(new Rect(0, 0, width ?? 100, 20), text, style);
+		}
+
 		public static void BeginHorizontal(params GUILayoutOption[] options) { }
 		public static void EndHorizontal() { }
 		public static void BeginVertical(params GUILayoutOption[] options) { }
 		public static void EndVertical() { }
 		public static Vector2 BeginScrollView(Vector2 scrollPosition, params GUILayoutOption[] options) { return scrollPosition; }
 		public static void EndScrollView() { }
-		public static GUILayoutOption Width(float width) { return new GUILayoutOption(); }
+		public static GUILayoutOption Width(float width) { return new GUILayoutOption { width = width }; }
 		public static GUILayoutOption Height(float height) { return new GUILayoutOption(); }
 	}
 
 	public static class GUILayoutUtility
 	{
-		public static Rect GetLastRect() { return new Rect(); }
+		/// <summary>
+		/// Layout is not worked out here, so the last control's rect is a placeholder 100 wide.
+		/// </summary>
+		public static Rect GetLastRect() { return new Rect(0, 0, 100, 20); }
 	}
 
 	/// <summary>
@@ -222,14 +242,15 @@ namespace UnityEngine
 			foreach (Component component in components.Where(component => !component.loaded))
 			{
 				component.loaded = true;
+				Call(component, "Awake");
 				Call(component, "Main");
 				Call(component, "Start");
 			}
 			foreach (Component component in components)
 				Call(component, "Update");
 			if (words[0] == "click" || words[0] == "drag")
-				GUIPass(components, false);
-			GUIPass(components, true);
+				GUIPass(components, words[0] == "click" ? EventType.MouseDown : EventType.MouseDrag);
+			GUIPass(components, EventType.Repaint);
 			foreach (Camera camera in components.OfType<Camera>())
 			{
 				Vector3 position = camera.transform.position;
@@ -237,9 +258,10 @@ namespace UnityEngine
 			}
 		}
 
-		static void GUIPass(List<Component> components, bool drawing)
+		static void GUIPass(List<Component> components, EventType type)
 		{
-			GUI.drawing = drawing;
+			Event.current.type = type;
+			GUI.drawing = type == EventType.Repaint;
 			GUI.buttons = 0;
 			foreach (Component component in components)
 			{
