@@ -30,10 +30,10 @@ public class FeedGUIOld : MonoBehaviour
 	public int[] textOwner;
 	
 	public UnityScript.Lang.Array threads;
-	[MultilineAttribute] public string[] thread0;
-	[MultilineAttribute] public string[] thread1;
+	[Multiline] public string[] thread0;
+	[Multiline] public string[] thread1;
 	
-	[MultilineAttribute] public string[] choiceButtons;
+	[Multiline] public string[] choiceButtons;
 	public int[] shiftValue;
 	
 	public string[] textStrings;
@@ -50,10 +50,10 @@ public class FeedGUIOld : MonoBehaviour
 	public int[] msgProgress;
 	public int[] msgOwner;
 	
-	[MultilineAttribute] public string[] msgStrings;
+	[Multiline] public string[] msgStrings;
 	
 	public string[] msgChoiceButtons;
-	[MultilineAttribute] public string[] msgChoiceTexts;
+	[Multiline] public string[] msgChoiceTexts;
 	
 	public bool[] newMsg;
 	
