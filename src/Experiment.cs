@@ -36,7 +36,7 @@ public class Experiment : MonoBehaviour
 		{
 			// Throws when msgThreads is empty or its first thread has no text, since neither is
 			// checked before indexing.
-			Debug.Log(String.Empty + msgThreads[0].text[0]);
+			Debug.Log(msgThreads[0].text[0]);
 		}
 	}
 

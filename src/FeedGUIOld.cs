@@ -90,7 +90,6 @@ public class FeedGUIOld : MonoBehaviour
 	/// </summary>
 	public virtual void OnGUI()
 	{
-		bool yep=true;
 		GUI.skin = feedSkin;
 		
 		GUILayout.Space(10);
@@ -98,14 +97,14 @@ public class FeedGUIOld : MonoBehaviour
 		int newItem=0;
 		for (int i=0; i<newMsg.Length; i++)
 		{
-			if (newMsg[i] == yep)
+			if (newMsg[i])
 			{
 				newItem++;
 			}
 		}
 		for (int i=0; i<newComment.Length; i++)
 		{
-			if (newComment[i] == yep)
+			if (newComment[i])
 			{
 				newItem++;
 			}
@@ -209,9 +208,8 @@ public class FeedGUIOld : MonoBehaviour
 		}
 		GUILayout.EndHorizontal();
 		
-		// Integer division already truncates, so RoundToInt gets a whole number; 10 gives 1, 0
-		// gives 0.
-		int id=Mathf.RoundToInt(textID/10);
+		// Integer division truncates; 10 gives 1, 0 gives 0.
+		int id=textID/10;
 		int loop=textID;
 		string comment;
 		int commentWidth=0;
@@ -233,7 +231,7 @@ public class FeedGUIOld : MonoBehaviour
 				comment = "Show "+threadProgress[id]+" comments";
 			}
 				
-			if (GUILayout.Button(""+comment, "Comments", commentWidth > 0 ? new[]{GUILayout.Width(commentWidth)} : new GUILayoutOption[0]))
+			if (GUILayout.Button(comment, "Comments", commentWidth > 0 ? new[]{GUILayout.Width(commentWidth)} : new GUILayoutOption[0]))
 				commentsOpen[id]=!commentsOpen[id];
 				
 			GUILayout.EndHorizontal();
@@ -401,7 +399,7 @@ public class FeedGUIOld : MonoBehaviour
 		
 		GUILayout.EndHorizontal();
 
-		if (GUI.Button(new Rect(GUILayoutUtility.GetLastRect()), "", "InvisButton"))
+		if (GUI.Button(GUILayoutUtility.GetLastRect(), "", "InvisButton"))
 		{
 			pmOpen=!pmOpen;
 			msgPerson=id;
@@ -452,7 +450,7 @@ public class FeedGUIOld : MonoBehaviour
 
 		GUILayout.Space(2);
 		
-		int id=Mathf.RoundToInt(msgID/50);
+		int id=msgID/50;
 		int loop=msgID;
 		
 		if (msgProgress[id] > 0)

@@ -85,8 +85,6 @@ namespace UnityEngine
 			this.width = width;
 			this.height = height;
 		}
-
-		public Rect(Rect source) : this(source.x, source.y, source.width, source.height) { }
 	}
 
 	public static class Screen
@@ -102,7 +100,6 @@ namespace UnityEngine
 	public static class Mathf
 	{
 		public static float Clamp01(float value) { return Math.Clamp(value, 0f, 1f); }
-		public static int RoundToInt(float f) { return (int)Math.Round(f); }
 	}
 
 	public static class Debug
